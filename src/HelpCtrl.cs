@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class HelpCtrl : MonoBehaviour {
+
+	// Use this for initialization
+	void OnEnable () {
+		UITween.ShowTween ("Help");
+	}
+
+	public void OnBack() {
+		ChangeScene.StartChange ("Cover", 2);
+	}
+
+	public void OnPlay() {
+		if (PlayerPrefs.GetInt ("FirstEnterGame", 0) == 0) {
+			PlayerPrefs.SetInt("FirstEnterGame", 1);
+			Loading.LoadScene("ingame","Loading");
+		} else {
+			Loading.LoadScene("Garage","Loading");
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class SpeedArea : MonoBehaviour
+{
+    public Rigidbody rigidbody;
+    public RCCCarControllerV2 rCCCarControllerV2;
+    public bool boost;
+    public float boostForce = 10.0f;
+    public float boostSpeed = 200;
+
+    public float oldSpeed = 100;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+    private void FixedUpdate()
+    {
+        AddSpeed();
+    }
+    public void AddSpeed()
+    {
+        if (boost)
+        {
+            // Pushes along the car's current facing on each physics step while it stays inside.
+            rigidbody.AddForce(rigidbody.transform.forward * boostForce);
+        }
+        else
+        {
+            if (rCCCarControllerV2 != null)
+            {
+                // Once the car has entered, this runs every physics step while not boosting,
+                // holding maxspeed at the saved value.
+                rCCCarControllerV2.maxspeed = oldSpeed;
+            }
+        }
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == "Player")
+        {
+            // Root lets a tagged child collider reach the controller on the car's top object.
+            rCCCarControllerV2 = other.transform.root.GetComponent<RCCCarControllerV2>();
+            rigidbody = rCCCarControllerV2.GetComponent<Rigidbody>();
+            oldSpeed = rCCCarControllerV2.maxspeed;
+            boost = true;
+        }
+    }
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+            boost = false;
+            rCCCarControllerV2.maxspeed = oldSpeed;
+        }
+    }
+}
