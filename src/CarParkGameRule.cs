@@ -2,12 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DentedPixel;
-using PathologicalGames;
 using DarkTonic.MasterAudio;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using HDScale;
 using GameDataEditor;
 /// <summary>
 /// Drives one play session: intro camera, timer, score, star thresholds, win or fail, coin rewards

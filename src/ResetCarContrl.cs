@@ -1,4 +1,3 @@
-using SickDev.CommandSystem;
 using FluffyUnderware.Curvy;
 using UnityEngine;
 using DG.Tweening;

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GoodItem : MonoBehaviour {
+
+	public int money;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PageSelect : MonoBehaviour {
+
+	public int nowPage;
+
+	public int maxPage;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SceneUIItem : MonoBehaviour {
+
+	public Transform target;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TimeManager {
+
+	public static float scale {
+		get { return Time.timeScale; }
+		set { Time.timeScale = value; }
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for the car physics asset's AI driver: a plain stand-in.
+using UnityEngine;
+
+public class RCCAIControl : MonoBehaviour
+{
+	public bool aiState;
+
+	public void SetAIState (bool state)
+	{
+		aiState = state;
+		Debug.Log ("RCCAIControl: AI " + (state ? "on" : "off"));
+	}
+}

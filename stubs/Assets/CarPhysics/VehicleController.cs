@@ -1,0 +1,7 @@
+// Stand-in for the ride-on vehicle controller asset: a plain stand-in.
+using UnityEngine;
+
+public class VehicleController : MonoBehaviour
+{
+	public bool isCanUse = true;
+}

@@ -1,0 +1,12 @@
+// Stand-in for the game engine's LayerMask: a bit per layer.
+namespace UnityEngine
+{
+	public struct LayerMask
+	{
+		public int value;
+
+		public static implicit operator int(LayerMask mask) { return mask.value; }
+
+		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
+	}
+}
