@@ -35,6 +35,7 @@ public class SmoothFollow : MonoBehaviour {
 	/// </summary>
 	public void ChangeCameraByName (string name, bool smooth) {
 		nowCameraName = name;
+		Debug.Log ("camera " + name);
 		if (!smooth && target != null) {
 			transform.position = WantedPosition ();
 			LookAtTarget ();

@@ -5,11 +5,6 @@ using UnityEngine;
 public class CurvyWaypointProgressTracker : MonoBehaviour
 {
 	public CurvySpline circuit;
-	public float progress;
 
-	public void Reset ()
-	{
-		progress = 0;
-		Debug.Log ("CurvyWaypointProgressTracker: restart");
-	}
+	public void Reset () { Debug.Log ("CurvyWaypointProgressTracker: restart on " + circuit.name); }
 }

@@ -3,11 +3,5 @@ using UnityEngine;
 
 public class RCCAIControl : MonoBehaviour
 {
-	public bool aiState;
-
-	public void SetAIState (bool state)
-	{
-		aiState = state;
-		Debug.Log ("RCCAIControl: AI " + (state ? "on" : "off"));
-	}
+	public void SetAIState (bool state) { Debug.Log ("RCCAIControl: AI " + (state ? "on" : "off")); }
 }

@@ -16,9 +16,7 @@ namespace FluffyUnderware.Curvy
 			}
 		}
 
-		public int ControlPointCount {
-			get { return ControlPoints.Count; }
-		}
+		public int ControlPointCount { get { return ControlPoints.Count; } }
 
 		public void Refresh ()
 		{

@@ -6,13 +6,9 @@ namespace FluffyUnderware.Curvy
 {
 	public class CurvySplineSegment : MonoBehaviour
 	{
-		List<CurvySplineSegment> Points {
-			get { return transform.parent.GetComponent<CurvySpline> ().ControlPoints; }
-		}
+		List<CurvySplineSegment> Points { get { return transform.parent.GetComponent<CurvySpline> ().ControlPoints; } }
 
-		public bool IsLastControlPoint {
-			get { return Points[Points.Count - 1] == this; }
-		}
+		public bool IsLastControlPoint { get { return Points[Points.Count - 1] == this; } }
 
 		public CurvySplineSegment NextControlPoint {
 			get {

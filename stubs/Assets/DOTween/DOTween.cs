@@ -13,7 +13,7 @@ namespace DG.Tweening
 		public static Tween To (Func<float> getter, Action<float> setter, float endValue, float duration)
 		{
 			float start = 0;
-			return TweenRunner.Add (new Tween (duration, () => start = getter (), t => setter (start + (endValue - start) * t)));
+			return TweenRunner.Add (new Tween { duration = duration, begin = () => start = getter (), apply = t => setter (start + (endValue - start) * t) });
 		}
 	}
 }

@@ -5,7 +5,7 @@ namespace DG.Tweening
 	{
 		public static Tween DelayedCall (float delay, TweenCallback callback, bool ignoreTimeScale = true)
 		{
-			return TweenRunner.Add (new Tween (delay, null, null)).SetUpdate (ignoreTimeScale).OnComplete (callback);
+			return TweenRunner.Add (new Tween { duration = delay }).SetUpdate (ignoreTimeScale).OnComplete (callback);
 		}
 	}
 }

@@ -8,10 +8,7 @@ namespace DG.Tweening
 	{
 		List<Tween> tweens = new List<Tween> ();
 
-		internal Sequence () : base (0, null, null)
-		{
-			apply = Place;
-		}
+		internal Sequence () { apply = Place; }
 
 		public Sequence Append (Tween tween)
 		{
@@ -21,7 +18,7 @@ namespace DG.Tweening
 			return this;
 		}
 
-		// Plays the appended tweens one after another; t is the eased fraction of the whole length.
+		// One after another; t is the eased fraction of the whole length.
 		void Place (float t)
 		{
 			float time = t * duration, start = 0;

@@ -8,13 +8,13 @@ namespace DG.Tweening
 		public static Tween DOColor (this Material target, Color endValue, float duration)
 		{
 			Color start = target.color;
-			return TweenRunner.Add (new Tween (duration, () => start = target.color, t => target.color = Color.Lerp (start, endValue, t)));
+			return TweenRunner.Add (new Tween { duration = duration, begin = () => start = target.color, apply = t => target.color = Color.Lerp (start, endValue, t) });
 		}
 
 		public static Tween DOScale (this Transform target, Vector3 endValue, float duration)
 		{
 			Vector3 start = target.localScale;
-			return TweenRunner.Add (new Tween (duration, () => start = target.localScale, t => target.localScale = start + (endValue - start) * t));
+			return TweenRunner.Add (new Tween { duration = duration, begin = () => start = target.localScale, apply = t => target.localScale = start + (endValue - start) * t });
 		}
 	}
 }

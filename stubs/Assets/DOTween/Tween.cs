@@ -18,13 +18,6 @@ namespace DG.Tweening
 		internal Action<float> apply;
 		TweenCallback onUpdate, onComplete;
 
-		internal Tween (float duration, Action begin, Action<float> apply)
-		{
-			this.duration = duration;
-			this.begin = begin;
-			this.apply = apply;
-		}
-
 		public Tween SetEase (Ease ease) { this.ease = ease; return this; }
 		public Tween OnUpdate (TweenCallback callback) { onUpdate = callback; return this; }
 		public Tween OnComplete (TweenCallback callback) { onComplete = callback; return this; }

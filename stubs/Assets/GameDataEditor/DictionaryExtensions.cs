@@ -8,42 +8,31 @@ namespace GameDataEditor
 	{
 		public static bool TryGetBool (this Dictionary<string, object> dict, string key, out bool value)
 		{
-			object o;
-			bool found = dict.TryGetValue (key, out o) && o is bool;
-			value = found && (bool)o;
-			return found;
+			object o = dict.GetValueOrDefault (key);
+			value = o is bool && (bool)o;
+			return o is bool;
 		}
 
 		// An int and a float read as each other.
-		static bool TryGetNumber (Dictionary<string, object> dict, string key, out double value)
-		{
-			object o;
-			bool found = dict.TryGetValue (key, out o) && (o is int || o is float);
-			value = found ? Convert.ToDouble (o) : 0;
-			return found;
-		}
+		static bool IsNumber (object o) { return o is int || o is float; }
 
 		public static bool TryGetInt (this Dictionary<string, object> dict, string key, out int value)
 		{
-			double d;
-			bool found = TryGetNumber (dict, key, out d);
-			value = (int)d;
-			return found;
+			object o = dict.GetValueOrDefault (key);
+			value = IsNumber (o) ? Convert.ToInt32 (o) : 0;
+			return IsNumber (o);
 		}
 
 		public static bool TryGetFloat (this Dictionary<string, object> dict, string key, out float value)
 		{
-			double d;
-			bool found = TryGetNumber (dict, key, out d);
-			value = (float)d;
-			return found;
+			object o = dict.GetValueOrDefault (key);
+			value = IsNumber (o) ? Convert.ToSingle (o) : 0;
+			return IsNumber (o);
 		}
 
 		public static bool TryGetString (this Dictionary<string, object> dict, string key, out string value)
 		{
-			object o;
-			dict.TryGetValue (key, out o);
-			value = o as string;
+			value = dict.GetValueOrDefault (key) as string;
 			return value != null;
 		}
 
@@ -65,11 +54,10 @@ namespace GameDataEditor
 		// The value is a list of names of items of the data.
 		public static bool TryGetCustomList<T> (this Dictionary<string, object> dict, string key, out List<T> value) where T : IGDEData, new()
 		{
-			object o;
-			value = null;
-			if (!dict.TryGetValue (key, out o) || !(o is List<object>)) return false;
-			value = new List<T> ();
-			foreach (object name in (List<object>)o) {
+			List<object> names = dict.GetValueOrDefault (key) as List<object>;
+			value = names == null ? null : new List<T> ();
+			if (names == null) return false;
+			foreach (object name in names) {
 				T item;
 				if (GDEDataManager.DataDictionary.TryGetCustom ((string)name, out item)) value.Add (item);
 			}

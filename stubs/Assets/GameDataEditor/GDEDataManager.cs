@@ -16,9 +16,7 @@ namespace GameDataEditor
 		{
 			if (DataDictionary != null) return true;
 			string path = Path.Combine (AppContext.BaseDirectory, "Resources", dataFilePath + ".json");
-			if (!File.Exists (path)) return false;
-			using (JsonDocument doc = JsonDocument.Parse (File.ReadAllText (path)))
-				DataDictionary = (Dictionary<string, object>)Read (doc.RootElement);
+			DataDictionary = (Dictionary<string, object>)Read (JsonDocument.Parse (File.ReadAllText (path)).RootElement);
 			return true;
 		}
 
@@ -26,16 +24,15 @@ namespace GameDataEditor
 		{
 			switch (e.ValueKind) {
 			case JsonValueKind.Object:
-				Dictionary<string, object> dict = new Dictionary<string, object> ();
+				var dict = new Dictionary<string, object> ();
 				foreach (JsonProperty p in e.EnumerateObject ()) dict[p.Name] = Read (p.Value);
 				return dict;
 			case JsonValueKind.Array:
-				List<object> list = new List<object> ();
+				var list = new List<object> ();
 				foreach (JsonElement i in e.EnumerateArray ()) list.Add (Read (i));
 				return list;
 			case JsonValueKind.Number:
-				if (e.GetRawText ().IndexOfAny (".eE".ToCharArray ()) >= 0) return e.GetSingle ();
-				return e.GetInt32 ();
+				return e.GetRawText ().Contains (".") ? e.GetSingle () : (object)e.GetInt32 ();
 			case JsonValueKind.String:
 				return e.GetString ();
 			case JsonValueKind.True:
@@ -47,9 +44,7 @@ namespace GameDataEditor
 
 		public static bool Get (string key, out Dictionary<string, object> data)
 		{
-			object o;
-			DataDictionary.TryGetValue (key, out o);
-			data = o as Dictionary<string, object>;
+			data = DataDictionary.GetValueOrDefault (key) as Dictionary<string, object>;
 			return data != null;
 		}
 
@@ -59,8 +54,7 @@ namespace GameDataEditor
 			keys = new List<string> ();
 			foreach (string key in DataDictionary.Keys) {
 				Dictionary<string, object> item;
-				string s;
-				if (Get (key, out item) && item.TryGetString ("_gdeSchema", out s) && s == schema) keys.Add (key);
+				if (Get (key, out item) && schema.Equals (item.GetValueOrDefault ("_gdeSchema"))) keys.Add (key);
 			}
 			return keys.Count > 0;
 		}

@@ -7,9 +7,7 @@ namespace GameDataEditor
 	{
 		protected string _key;
 
-		public string Key {
-			get { return _key; }
-		}
+		public string Key { get { return _key; } }
 
 		public abstract void LoadFromDict (string dataKey, Dictionary<string, object> dict);
 		public abstract void LoadFromSavedData (string dataKey);

@@ -1,4 +1,4 @@
-// Stand-in for the Highlighting System asset's controller base: a plain stand-in.
+// Stand-in for the Highlighting System's controller base: a plain stand-in.
 using HighlightingSystem;
 using UnityEngine;
 
@@ -6,12 +6,7 @@ public class HighlighterController : MonoBehaviour
 {
 	protected Highlighter h;
 
-	protected void Awake ()
-	{
-		h = gameObject.AddComponent<Highlighter> ();
-	}
+	protected void Awake () { h = gameObject.AddComponent<Highlighter> (); }
 
-	protected void Update ()
-	{
-	}
+	protected void Update () { }
 }

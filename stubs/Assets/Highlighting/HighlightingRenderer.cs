@@ -1,9 +1,7 @@
-// Stand-in for the Highlighting System asset's renderer: a plain stand-in (draws nothing).
+// Stand-in for the Highlighting System's renderer: a plain stand-in (draws nothing).
 using UnityEngine;
 
 namespace HighlightingSystem
 {
-	public class HighlightingRenderer : MonoBehaviour
-	{
-	}
+	public class HighlightingRenderer : MonoBehaviour { }
 }

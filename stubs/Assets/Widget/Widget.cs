@@ -5,12 +5,8 @@ namespace eeGames.Widget
 {
 	public class Widget : MonoBehaviour
 	{
-		protected virtual void Awake ()
-		{
-		}
+		protected virtual void Awake () { }
 
-		public void DestroyWidget ()
-		{
-		}
+		public void DestroyWidget () { }
 	}
 }

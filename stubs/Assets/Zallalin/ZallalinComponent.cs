@@ -3,7 +3,5 @@ using UnityEngine;
 
 public class ZallalinComponent : MonoBehaviour
 {
-	public virtual void BuySucceeded ()
-	{
-	}
+	public virtual void BuySucceeded () { }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 public class ZallalinSDK
 {
 	static ZallalinSDK instance = new ZallalinSDK ();
-	const string NoInterstitial = "CloseAdMobeInterstitialAllTheTime", NoBanner = "CloseAdMobeBannerAllTheTime";
+	const string NoInterstitial = "CloseAdMobeInterstitialAllTheTime";
 
 	// Purchases stay unpaid unless a test sets this.
 	public bool testBuySucceeds;
@@ -25,7 +25,7 @@ public class ZallalinSDK
 	}
 
 	public void CloseAdMobeInterstitialAllTheTime () { PlayerPrefs.SetInt (NoInterstitial, 1); }
-	public void CloseAdMobeBannerAllTheTime () { PlayerPrefs.SetInt (NoBanner, 1); }
+	public void CloseAdMobeBannerAllTheTime () { PlayerPrefs.SetInt ("CloseAdMobeBannerAllTheTime", 1); }
 
 	// The video ends at once.
 	public void WatchRewardUnityVideoAd (RewardWatchAdButton button)
