@@ -331,7 +331,10 @@ public static class Scenes
 		parent = null;
 		GameObject car = Obj (key, typeof(BoxCollider), typeof(Rigidbody), typeof(RCCCarControllerV2), typeof(PartyBus), typeof(RCCAIControl), typeof(CurvyWaypointProgressTracker), typeof(AICarComponentCollect));
 		car.tag = "Player";
-		car.SendMessage ("Reset");
+		AICarComponentCollect parts = car.GetComponent<AICarComponentCollect> ();
+		parts.rCCAIControl = car.GetComponent<RCCAIControl> ();
+		parts.curvyWaypointProgressTracker = car.GetComponent<CurvyWaypointProgressTracker> ();
+		parts.rCCCarControllerV2 = car.GetComponent<RCCCarControllerV2> ();
 		In (car.transform);
 		car.GetComponent<PartyBus> ().driver = Obj ("BusDriver");
 		return car;

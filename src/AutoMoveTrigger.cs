@@ -27,8 +27,11 @@ public class AutoMoveTrigger : MonoBehaviour
 		if(other.tag == "Player")
 		{
 			hitCount --;
-			// Cleared on any Player exit, whatever hitCount still is.
-			target = null;
+			// Cleared once no Player collider is left inside.
+			if(hitCount == 0)
+			{
+				target = null;
+			}
 		}
 	}
 }

@@ -73,7 +73,7 @@ public class CoinItem : OneDayItem {
         ADsRewardAnim.PlayAnim();
 
         DOVirtual.DelayedCall(animtime, () => {
-            base.GetNomalReward(callBack);
+            base.GetADsReward(callBack);
         });
     }
     public override void SetGetNomalReward(bool isNomal = true) {

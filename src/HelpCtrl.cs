@@ -12,8 +12,8 @@ public class HelpCtrl : MonoBehaviour {
 	}
 
 	public void OnPlay() {
-		if (PlayerPrefs.GetInt ("FirstEnterGame", 0) == 0) {
-			PlayerPrefs.SetInt("FirstEnterGame", 1);
+		if (PlayerPrefs.GetInt ("FristTime", 0) == 0) {
+			PlayerPrefs.SetInt("FristTime", 1);
 			Loading.LoadScene("ingame","Loading");
 		} else {
 			Loading.LoadScene("Garage","Loading");

@@ -96,5 +96,8 @@ public class ResetCarContrl : MonoBehaviour
 
     public void ResetCar()
     {
+        Transform car = CarParkGameRule.single.userCar.transform;
+        car.position = oldCarPosition;
+        car.eulerAngles = oldCarAngle;
     }
 }

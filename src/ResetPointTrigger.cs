@@ -14,7 +14,7 @@ public class ResetPointTrigger : MonoBehaviour
             // Positive local z means the car faces the checkpoint's own forward.
             if (transform.InverseTransformDirection(other.transform.forward).z > 0f)
             {
-                rootSystem.FreashPoint(transform.position, transform.localEulerAngles);
+                rootSystem.FreashPoint(transform.position, transform.eulerAngles);
             }
             else {
 

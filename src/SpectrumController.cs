@@ -12,7 +12,7 @@ public class SpectrumController : HighlighterController {
 		base.Update();
 
 		int c = (int)counter;
-		Color color = new Color(GetColorValue(1020, c), 255, 0, 1.0f);
+		Color color = new Color(GetColorValue(1020, c), GetColorValue(0, c), GetColorValue(510, c), 1.0f);
 		h.ConstantOnImmediate(color);
 		counter += Time.deltaTime * speed;
 		// Wraps every 1530 steps; at speed 200 a cycle lasts 7.65 seconds.

@@ -44,6 +44,7 @@ public class SpeedArea : MonoBehaviour
             rCCCarControllerV2 = other.transform.root.GetComponent<RCCCarControllerV2>();
             rigidbody = rCCCarControllerV2.GetComponent<Rigidbody>();
             oldSpeed = rCCCarControllerV2.maxspeed;
+            rCCCarControllerV2.maxspeed = boostSpeed;
             boost = true;
         }
     }

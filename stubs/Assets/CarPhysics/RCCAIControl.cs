@@ -1,7 +1,9 @@
-// Stand-in for the car physics asset's AI driver: a plain stand-in.
+// Stand-in for the car physics asset's AI driver: a plain stand-in that keeps the state it was given.
 using UnityEngine;
 
 public class RCCAIControl : MonoBehaviour
 {
-	public void SetAIState (bool state) { Debug.Log ("RCCAIControl: AI " + (state ? "on" : "off")); }
+	public bool aiState;
+
+	public void SetAIState (bool state) { aiState = state; }
 }
