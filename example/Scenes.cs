@@ -399,6 +399,7 @@ public static class Scenes
 		GoUpTriger ride = Add<GoUpTriger> ("Ride");
 		In (ride);
 		ride.car = Obj ("RideCar", typeof(VehicleController));
+		ride.car.GetComponent<VehicleController> ().isCanUse = false;
 		In (null);
 		return level;
 	}

@@ -132,7 +132,7 @@ namespace UnityEngine
 			if (building > 0 || !objects.Contains(go)) return;
 			if (nowActive) { Wake(go); return; }
 			foreach (Behaviour b in go.GetComponentsInChildren<Behaviour>(true))
-				if (b.awoken && b.enabled && b.gameObject.active) Send(b, "OnDisable");
+				if (b.awoken && b.enabled && (b.gameObject == go || b.gameObject.active)) Send(b, "OnDisable");
 		}
 
 		internal static void DestroyNow(Object o)
