@@ -200,7 +200,8 @@ public static class Scenes
 	{
 		GameObject camera = Obj ("Camera", typeof(Camera), typeof(SmoothFollow), typeof(HighlightingSystem.HighlightingRenderer), typeof(HighLightCheck));
 		Camera pictureCamera = Add<Camera> ("PictureCamera");
-		foreach (string point in new string[] { "StartCameraPointCar", "StartCameraPoint1", "StartCameraPoint3", "CarCreatPoint", "EndCameraPoint1", "ProFlareSetup", "Playerguy" })
+		Obj ("StartCameraPointCar").transform.position = new Vector3 (10, 0, -10);
+		foreach (string point in new string[] { "StartCameraPoint1", "StartCameraPoint3", "CarCreatPoint", "EndCameraPoint1", "ProFlareSetup", "Playerguy" })
 			Obj (point);
 		CarParkGameRule rule = Add<CarParkGameRule> ("CarParkGameRule");
 		rule.followCamera = camera.GetComponent<SmoothFollow> ();
@@ -337,6 +338,7 @@ public static class Scenes
 		parts.rCCCarControllerV2 = car.GetComponent<RCCCarControllerV2> ();
 		In (car.transform);
 		car.GetComponent<PartyBus> ().driver = Obj ("BusDriver");
+		In (null);
 		return car;
 	}
 
