@@ -93,7 +93,7 @@ public static class Program
 			foreach (KeyValuePair<GameObject, bool> o in now) {
 				bool was, parentWas;
 				Transform p = o.Key.transform.parent;
-				if (shown.TryGetValue (o.Key, out was) && was != o.Value && (p == null || !shown.TryGetValue (p.gameObject, out parentWas) || parentWas == now [p.gameObject]))
+				if (shown.TryGetValue (o.Key, out was) && was != o.Value && (p == null || !shown.TryGetValue (p.gameObject, out parentWas) || parentWas == now [p.gameObject] || o.Key.GetComponent<UITween> ()))
 					Console.WriteLine ((o.Value ? "shown: " : "hidden: ") + o.Key.name);
 			}
 		}
