@@ -58,12 +58,14 @@ public static class Scenes
 			Cover ();
 			break;
 		case "Help":
-			Obj ("Help", typeof(UITween), typeof(HelpCtrl));
+			Panel ("Help", false).AddComponent<HelpCtrl> ();
 			break;
 		case "Pokedex":
 			CtrlChoose choose = Add<CtrlChoose> ("CtrlChoose");
 			In (choose);
 			choose.yess = new GameObject[] { Obj ("Tick1"), Obj ("Tick2"), Obj ("Tick3") };
+			In (null);
+			Add<HelpCtrl> ("Back");
 			break;
 		case "Garage":
 			Garage ();
@@ -71,6 +73,7 @@ public static class Scenes
 		case "Shop":
 			Coins ();
 			Add<SpecialOfferButton> ("CoinPack").AddCoin = 5000;
+			Add<HelpCtrl> ("Back");
 			break;
 		case "Loading":
 			Add<Loading> ("Loading");
@@ -83,7 +86,7 @@ public static class Scenes
 
 	static void Cover ()
 	{
-		GameObject panel = Panel ("Cover");
+		GameObject panel = Panel ("Cover", false);
 		Cover cover = panel.AddComponent<Cover> ();
 		In (cover);
 		cover.music = Add<Toggle> ("Music");
@@ -144,7 +147,7 @@ public static class Scenes
 		GameObject button = Obj ("ThreeStateButton", typeof(Button), typeof(ThreeStateButton));
 		In (button.transform);
 		Add<Image> ("RedPoint");
-		Obj ("SelectedImage");
+		Obj ("SelectedImage").SetActive (false);
 		button.SendMessage ("Reset");
 	}
 
