@@ -23,6 +23,13 @@ public class MenuTests
 	}
 
 	// Seconds from the start of the year, as SpecialOfferTime stores its deadlines.
+	// Seconds shown by an mm:ss or hh:mm:ss text; the stored times are floats, a second or two off.
+	static double Left (string name)
+	{
+		string t = Play.Text (name);
+		return TimeSpan.Parse (t.Length == 5 ? "00:" + t : t).TotalSeconds;
+	}
+
 	static string Clock ()
 	{
 		return (DateTime.Now.DayOfYear * 86400.0 + DateTime.Now.TimeOfDay.TotalSeconds).ToString ();
@@ -188,6 +195,7 @@ public class MenuTests
 			Assert.Equal (names [i % 4], text.text);
 			Assert.Equal (colors [i % 4], text.color);
 			Assert.True (text.transform.localScale != Vector3.one);
+			Play.Wait (0.5f);
 		}
 	}
 
@@ -197,20 +205,20 @@ public class MenuTests
 		Play.Start ();
 		SpecialOfferTime offer = Play.Find<SpecialOfferTime> ("SpecialOffer");
 		Assert.False (Play.Visible ("SpecialOffer"));
-		Assert.StartsWith (((int)offer.waitTime / 60 - 1).ToString ("00") + ":", Play.Text ("OfferCountdown"));
+		Assert.InRange (Left ("OfferCountdown"), offer.waitTime - 3, offer.waitTime + 2);
 		PlayerPrefs.SetString ("lastRemainTime", Clock ());
 		Play.Load ("Cover");
 		Play.Click ("SpecialOffer", "OnShow");
 		Play.Wait (0.3f);
 		Assert.True (Play.Visible ("SpecialPanel"));
-		Assert.StartsWith (((int)offer.showTime / 60 - 1).ToString ("00") + ":", Play.Text ("OfferTimeLeft"));
+		Assert.InRange (Left ("OfferTimeLeft"), offer.showTime - 3, offer.showTime + 2);
 		Play.Click ("SpecialOffer", "OnClose");
 		Play.Wait (0.3f);
 		Assert.False (Play.Visible ("SpecialPanel"));
 		PlayerPrefs.SetString ("futureTime_30min", Clock ());
 		Play.Wait (0.1f);
 		Assert.False (Play.Visible ("SpecialOffer"));
-		Assert.StartsWith (TimeSpan.FromSeconds (offer.showTime + offer.waitTime - 1).ToString (@"hh\:mm"), Play.Text ("OfferCountdown"));
+		Assert.InRange (Left ("OfferCountdown"), offer.showTime + offer.waitTime - 3, offer.showTime + offer.waitTime + 2);
 	}
 
 	[Fact]

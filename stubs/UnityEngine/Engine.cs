@@ -95,6 +95,7 @@ namespace UnityEngine
 			sceneToLoad = null;
 			quit = false;
 			Time.timeScale = 1;
+			Time.time = Time.unscaledTime = 0;
 			PlayerPrefs.DeleteAll();
 		}
 
