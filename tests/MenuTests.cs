@@ -22,7 +22,6 @@ public class MenuTests
 		Play.Load ("Cover");
 	}
 
-	// Seconds from the start of the year, as SpecialOfferTime stores its deadlines.
 	// Seconds shown by an mm:ss or hh:mm:ss text; the stored times are floats, a second or two off.
 	static double Left (string name)
 	{
@@ -30,6 +29,7 @@ public class MenuTests
 		return TimeSpan.Parse (t.Length == 5 ? "00:" + t : t).TotalSeconds;
 	}
 
+	// Seconds from the start of the year, as SpecialOfferTime stores its deadlines.
 	static string Clock ()
 	{
 		return (DateTime.Now.DayOfYear * 86400.0 + DateTime.Now.TimeOfDay.TotalSeconds).ToString ();
