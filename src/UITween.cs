@@ -35,9 +35,7 @@ public class UITween : MonoBehaviour {
 	/// At the start of the show tween: not visible yet.
 	/// </summary>
 	public static void SetTweenShow (string name) {
-		foreach (UITween panel in FindAll (name)) {
-			panel.SetScale (Vector3.zero);
-		}
+		SetTweenHide (name);
 	}
 
 	/// <summary>
