@@ -13,28 +13,22 @@ public class OneDayItem : MonoBehaviour {
 
 	public bool hasGet;
 
-	/// <summary>
-	/// Told after each payment: (normal claim, ad claim).
-	/// </summary>
-	public Action<bool, bool> rewardEvent;
-
 	public virtual void Int () {
 		hasGet = false;
 	}
 
 	public virtual void GetNomalReward (Action callBack = null) {
-		Main.Sington ().GetUserData ().money += nomalCoin;
-		SetToHasGet ();
-		InvokeRewardEvent (true, false);
-		if (callBack != null) {
-			callBack ();
-		}
+		Pay (nomalCoin, true, callBack);
 	}
 
 	public virtual void GetADsReward (Action callBack = null) {
-		Main.Sington ().GetUserData ().money += adCoin;
+		Pay (adCoin, false, callBack);
+	}
+
+	void Pay (int coins, bool nomal, Action callBack) {
+		Main.Sington ().GetUserData ().money += coins;
 		SetToHasGet ();
-		InvokeRewardEvent (false, true);
+		InvokeRewardEvent (nomal, !nomal);
 		if (callBack != null) {
 			callBack ();
 		}
@@ -54,8 +48,5 @@ public class OneDayItem : MonoBehaviour {
 	}
 
 	public virtual void InvokeRewardEvent (bool nomalReward = true, bool watchAdsReward = false) {
-		if (rewardEvent != null) {
-			rewardEvent (nomalReward, watchAdsReward);
-		}
 	}
 }
