@@ -35,7 +35,6 @@ public static class Program
 	static void Command (string[] words)
 	{
 		GameObject target = words.Length > 1 ? GameObject.Find (words [1]) : null;
-		Collider car = CarParkGameRule.single ? CarParkGameRule.single.userCar.GetComponent<Collider> () : null;
 		switch (words [0]) {
 		case "wait":
 			for (int i = Mathf.RoundToInt (float.Parse (words [1], CultureInfo.InvariantCulture) / 0.02f); i > 0 && !Engine.quit; i--)
@@ -46,10 +45,9 @@ public static class Program
 			Frame ();
 			break;
 		case "enter":
-			target.SendMessage ("OnTriggerEnter", car, SendMessageOptions.DontRequireReceiver);
-			break;
 		case "exit":
-			target.SendMessage ("OnTriggerExit", car, SendMessageOptions.DontRequireReceiver);
+			Collider car = CarParkGameRule.single ? CarParkGameRule.single.userCar.GetComponent<Collider> () : null;
+			target.SendMessage (words [0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", car, SendMessageOptions.DontRequireReceiver);
 			break;
 		case "drag":
 			PointerEventData pointer = new PointerEventData { dragging = true, delta = new Vector2 (float.Parse (words [2], CultureInfo.InvariantCulture) / 10, 0) };

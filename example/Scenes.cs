@@ -72,7 +72,9 @@ public static class Scenes
 			break;
 		case "Shop":
 			Coins ();
-			Add<SpecialOfferButton> ("CoinPack").AddCoin = 5000;
+			SpecialOfferButton pack = Add<SpecialOfferButton> ("CoinPack");
+			pack.key = "coin_pack";
+			pack.AddCoin = 5000;
 			Add<HelpCtrl> ("Back");
 			break;
 		case "Loading":
@@ -180,6 +182,7 @@ public static class Scenes
 		In (preview);
 		preview.lockObj = Obj ("Lock");
 		preview.choosedImage = Add<Image> ("Choosed");
+		preview.choosedImage.gameObject.SetActive (false);
 		preview.carView = Add<Image> ("CarView");
 		In (null);
 		GarageUnlockCheck check = Add<GarageUnlockCheck> ("GarageUnlockCheck");
@@ -192,7 +195,10 @@ public static class Scenes
 		In (null);
 		Coins ();
 		Add<UnlockAnimate> ("UnlockAnimate");
-		Add<SelectType1> ("SelectType1").maxPage = 4;
+		SelectType1 select = Obj ("SelectType1", typeof(RectTransform), typeof(SelectType1)).GetComponent<SelectType1> ();
+		select.rectTransfrom = (RectTransform)select.transform;
+		select.fixLimit = true;
+		select.maxPage = 4;
 		LevelEasyHard difficulty = Add<LevelEasyHard> ("LevelEasyHard");
 		In (difficulty);
 		difficulty.text = Label ("Difficulty");
@@ -223,8 +229,6 @@ public static class Scenes
 		ui.starText = Label ("StarCount");
 		ui.fillAmount = Add<Image> ("Fill");
 		ui.ctrls = new GameObject[] { Obj ("Ctrl1"), Obj ("Ctrl2"), Obj ("Ctrl3") };
-		for (int i = 1; i <= 3; i++)
-			Panel ("NowStar" + i);
 		ui.suntShow = Add<StuntInfoShow> ("StuntShow");
 		rule.stunaShow = ui.suntShow.transform;
 		In (ui.suntShow);
@@ -232,6 +236,8 @@ public static class Scenes
 		In (ui);
 		rule.normalMode = Obj ("Targets").transform;
 		In (rule.normalMode);
+		for (int i = 1; i <= 3; i++)
+			Panel ("NowStar" + i);
 		ui.TotalNum = Label ("ItemTarget");
 		ui.NowNum = Label ("Items");
 		In (Obj ("NeedScore").transform);

@@ -1,2 +1,2 @@
-public class SelectType1 : PageSelect {
+public class SelectType1 : CarButtonDrag {
 }

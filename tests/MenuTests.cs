@@ -190,7 +190,12 @@ public class MenuTests
 		string[] names = { "easy", "hard", "nightmare", "hell" };
 		Color[] colors = { Color.white, Color.green, Color.yellow, Color.red };
 		for (int i = 1; i <= 4; i++) {
-			select.nowPage = i % 4;
+			// A short flick left goes one page on; a long drag right goes back to the first page.
+			PointerEventData pointer = new PointerEventData { dragging = true, delta = new Vector2 (i < 4 ? -60 : 600, 0) };
+			select.OnPointerDown (pointer);
+			for (int j = 0; j < (i < 4 ? 1 : 10); j++)
+				select.OnDrag (pointer);
+			select.OnEndDrag (pointer);
 			Play.Wait (0.32f);
 			Assert.Equal (names [i % 4], text.text);
 			Assert.Equal (colors [i % 4], text.color);
