@@ -9,6 +9,7 @@ public class AdScroll : MonoBehaviour {
 	public float changeIntervalLeft=2,adUnitUvOffset = 0.2f;
 	public DG.Tweening.Ease easyType = DG.Tweening.Ease.InOutBack;
 	Vector2 currentOffset = Vector2.zero;
+	Tween slide;
 	void Start () {
 	
 	
@@ -38,7 +39,7 @@ public class AdScroll : MonoBehaviour {
 		// 0.47 with 0.2 per image gives 0.4.
 		nowYOffset = (int)(nowYOffset / adUnitUvOffset) * adUnitUvOffset;
 
-		DOTween.To (() => {
+		slide = DOTween.To (() => {
 			return nowYOffset;
 		} , ( x) => {
 			nowYOffset = x;
@@ -51,6 +52,9 @@ public class AdScroll : MonoBehaviour {
 
 	}
 	void OnDisable(){
+		// A slide under way stops here; once enabled again the next one starts from an image boundary.
+		if (slide != null)
+			slide.Kill ();
 		if (adMatrial != null) {
 			adMatrial.mainTextureOffset = Vector2.zero;
 		}

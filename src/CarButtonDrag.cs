@@ -75,12 +75,11 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler, IEventSystemHandler,
 
 	public void OnEndDrag(PointerEventData eventData)
 	{
-		// Receivers get nowPage before the flick below adjusts it.
-		SendDragEnd();
 		draging = false;
 		// A drag that already crossed into another page skips the flick step.
 		if (nowPage != oldPage)
 		{
+			SendDragEnd();
 			return;
 		}
 		if (moveX)
@@ -116,6 +115,8 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler, IEventSystemHandler,
 		{
 			nowPage = maxPage - 1;
 		}
+		// Receivers get the page the flick settled on.
+		SendDragEnd();
 	}
 
 	public void OnDrag(PointerEventData eventData)
@@ -130,9 +131,7 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler, IEventSystemHandler,
 		}
 		if (moveY)
 		{
-			// Half a page is added before rounding, so -1200 gives page 0 here where the x rule
-			// gives page 1.
-			nowPage = -Mathf.RoundToInt((offsetPosition.y + pageDistance / 2f) / pageDistance);
+			nowPage = -Mathf.RoundToInt(offsetPosition.y / pageDistance);
 		}
 		if (nowPage < 0)
 		{

@@ -236,7 +236,8 @@ public class CarParkGameRule : MonoBehaviour {
 
     public bool isOver;
     /// <summary>
-    /// Waits frame by frame for each star threshold in order and updates the target text;
+    /// Waits frame by frame for the score to pass each star threshold in order, as the win screen
+    /// counts stars, and updates the target text;
     /// thresholds are assumed rising, since a lower later one is only checked after the earlier is
     /// passed.
     /// </summary>
@@ -247,21 +248,21 @@ public class CarParkGameRule : MonoBehaviour {
         float s3Time = Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).g3st;
         uiCtrl.needScoreText.text = "" + (int)s1Time;
 
-        while (nowScore < s1Time)
+        while (nowScore <= s1Time)
         {
             yield return null;
         }
         UITween.ShowTween("NowStar1");
         uiCtrl.needScoreText.text = "" + (int)s2Time;
 
-        while (nowScore < s2Time)
+        while (nowScore <= s2Time)
         {
             yield return null;
         }
         UITween.ShowTween("NowStar2");
         uiCtrl.needScoreText.text = "" + (int)s3Time;
 
-        while (nowScore < s3Time)
+        while (nowScore <= s3Time)
         {
             yield return null;
         }

@@ -17,8 +17,8 @@ public class LevelEasyHard : MonoBehaviour
 	void Start ()
 	{
 		selectType = FindObjectOfType<SelectType1> ();
-		StartCoroutine ("easyHardChange");
 		textScale = text.transform.localScale;
+		StartCoroutine ("easyHardChange");
 	}
 
 	IEnumerator easyHardChange ()

@@ -37,10 +37,9 @@ public class SpecialOfferTime : MonoBehaviour
         {//第一次启动超值礼包
             PlayerPrefs.SetInt("fristStart_SpecialOffer", 1);
             PlayerPrefs.SetInt(SpecialOfferShowFlag, 0);
-            // Times are seconds from the start of the year, DayOfYear*86400 + time of day. For
-            // example, day 10 at 12:00 → 907200.
-            PlayerPrefs.SetString(lastRemainTime, (DateTime.Now.DayOfYear * 60f * 60 * 24 + DateTime.Now.TimeOfDay.TotalSeconds+waitTime).ToString());
-            PlayerPrefs.SetString(futureTime_30min, (DateTime.Now.DayOfYear * 60f * 60 * 24 + DateTime.Now.TimeOfDay.TotalSeconds + showTime).ToString());
+            // Times are seconds since the year 1, so they keep counting across New Year.
+            PlayerPrefs.SetString(lastRemainTime, (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond+waitTime).ToString());
+            PlayerPrefs.SetString(futureTime_30min, (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond + showTime).ToString());
         }
 
         // Stored as a string because PlayerPrefs has no double type.
@@ -54,7 +53,7 @@ public class SpecialOfferTime : MonoBehaviour
             // Called every frame, but it only acts when the scale is not already zero.
             hideSpecialOffer();
             // This is the number of seconds left before the offer appears.
-            float tempTotalTime = (float)(_lastRemainTime - (DateTime.Now.DayOfYear * 60f * 60 * 24 + DateTime.Now.TimeOfDay.TotalSeconds));
+            float tempTotalTime = (float)(_lastRemainTime - (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond));
 
             if (remainShowTime != null)
             {
@@ -65,10 +64,10 @@ public class SpecialOfferTime : MonoBehaviour
             if (tempTotalTime <= 0)
             {//倒计时完毕
                 PlayerPrefs.SetInt(SpecialOfferShowFlag, 1);
-                PlayerPrefs.SetString(lastRemainTime, (DateTime.Now.DayOfYear * 60f * 60 * 24 + DateTime.Now.TimeOfDay.TotalSeconds+showTime+waitTime).ToString());
+                PlayerPrefs.SetString(lastRemainTime, (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond+showTime+waitTime).ToString());
                 _lastRemainTime = Double.Parse(PlayerPrefs.GetString(lastRemainTime));
 
-                PlayerPrefs.SetString(futureTime_30min, (DateTime.Now.DayOfYear * 60f * 60 * 24 + DateTime.Now.TimeOfDay.TotalSeconds + showTime).ToString());
+                PlayerPrefs.SetString(futureTime_30min, (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond + showTime).ToString());
 
                 
             }
@@ -76,7 +75,7 @@ public class SpecialOfferTime : MonoBehaviour
         else
         {//显示
             showSpecialOffer();
-            float tempRemainTime = (float)(Double.Parse(PlayerPrefs.GetString(futureTime_30min)) - (DateTime.Now.DayOfYear * 60f * 60 * 24 + DateTime.Now.TimeOfDay.TotalSeconds));
+            float tempRemainTime = (float)(Double.Parse(PlayerPrefs.GetString(futureTime_30min)) - (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond));
             SetTime(remainTime, tempRemainTime);
             SetTime(remainTime2, tempRemainTime);
             // When the show window ends, the flag returns to countdown. The deadline set at the

@@ -29,9 +29,10 @@ public class SpeedArea : MonoBehaviour
         {
             if (rCCCarControllerV2 != null)
             {
-                // Once the car has entered, this runs every physics step while not boosting,
-                // holding maxspeed at the saved value.
+                // The first physics step after the car leaves restores maxspeed once and lets the
+                // car go, so later changes to its top speed stay.
                 rCCCarControllerV2.maxspeed = oldSpeed;
+                rCCCarControllerV2 = null;
             }
         }
     }

@@ -85,18 +85,20 @@ public class AutoMoveControl : MonoBehaviour
 		if(collider.tag == "Player")
 		{
 			Debug.Log("OnTriggerEnter_StartTrigger");
-			autoMove = true;
 			// The Player collider needs AICarComponentCollect on itself or a parent.
 			aICarComponentCollect = collider.GetComponentInParent<AICarComponentCollect>();
 			
 			aICarComponentCollect.curvyWaypointProgressTracker.circuit = path;
 			// Reset after assigning the circuit so tracking starts on the new path.
 			aICarComponentCollect.curvyWaypointProgressTracker.Reset();
-			// A second entry before an exit would save the AI values here, and the exit would
-			// restore those.
-			OldcarValues.maxSpeed         = aICarComponentCollect.rCCCarControllerV2.maxspeed;
-			OldcarValues.maxSteerAngle    = aICarComponentCollect.rCCCarControllerV2.steerAngle;
-			OldcarValues.maxSteerAngleAtHighestSpeed = aICarComponentCollect.rCCCarControllerV2.highspeedsteerAngle;
+			// A second entry before an exit keeps the car's own values saved at the first.
+			if(!autoMove)
+			{
+				OldcarValues.maxSpeed         = aICarComponentCollect.rCCCarControllerV2.maxspeed;
+				OldcarValues.maxSteerAngle    = aICarComponentCollect.rCCCarControllerV2.steerAngle;
+				OldcarValues.maxSteerAngleAtHighestSpeed = aICarComponentCollect.rCCCarControllerV2.highspeedsteerAngle;
+			}
+			autoMove = true;
 			SetCarValue(AicarValues.maxSpeed, AicarValues.maxSteerAngle, AicarValues.maxSteerAngleAtHighestSpeed);
 			
 		}
@@ -110,7 +112,8 @@ public class AutoMoveControl : MonoBehaviour
 	{
 		if(!useAI)
 		{return;}
-		if(collider.tag == "Player")
+		// A car that never entered the start zone has nothing to restore.
+		if(collider.tag == "Player" && aICarComponentCollect != null)
 		{
 			Debug.Log("OnTriggerEnter_End");
 			autoMove = false;

@@ -60,6 +60,10 @@ public class LevelTests
 		Transform wheel = new GameObject ("Wheel", typeof (BoxCollider)).transform;
 		wheel.tag = "Player";
 		wheel.parent = Car.transform;
+		// Leaving the end zone before ever entering the start zone changes nothing.
+		Trigger ("AutoEnd", "Exit");
+		// Entering the start zone twice keeps the car's own values for the exit.
+		Trigger ("AutoStart", "Enter");
 		Trigger ("AutoStart", "Enter");
 		Trigger ("AutoArea", "Enter");
 		Play.Wait (0.1f);
@@ -99,6 +103,10 @@ public class LevelTests
 		Play.Wait (0.5f);
 		Assert.Equal (top, Car.maxspeed);
 		Assert.Equal (v, body.velocity);
+		// The autopilot zone after it sets its own top speed.
+		Trigger ("AutoStart", "Enter");
+		Play.Wait (0.1f);
+		Assert.Equal (Play.Find<AutoMoveControl> ("AutoMove").AicarValues.maxSpeed, Car.maxspeed);
 	}
 
 	[Fact]
@@ -109,6 +117,11 @@ public class LevelTests
 		NotificationCenter.DefaultCenter.AddObserver (rider, "RideCar");
 		NotificationCenter.DefaultCenter.AddObserver (rider, "UnRideCar");
 		VehicleController ride = Play.Find<VehicleController> ("RideCar");
+		// Away from the car the key does nothing.
+		Engine.Tap (KeyCode.V);
+		Play.Wait (0.6f);
+		Assert.Empty (rider.notes);
+		Trigger ("Ride", "Enter");
 		Engine.Tap (KeyCode.V);
 		Play.Wait (0.4f);
 		Assert.False (ride.isCanUse);
@@ -170,7 +183,11 @@ public class LevelTests
 		Assert.Equal (ad.adUnitUvOffset, ad.adMatrial.mainTextureOffset.y);
 		Play.Wait (ad.changeInterval);
 		Assert.Equal (2 * ad.adUnitUvOffset, ad.adMatrial.mainTextureOffset.y);
+		// Disabled in the middle of a slide, the offset stays at zero.
+		Play.Wait (ad.changeInterval - 0.5f);
 		ad.gameObject.SetActive (false);
+		Assert.Equal (Vector2.zero, ad.adMatrial.mainTextureOffset);
+		Play.Wait (1);
 		Assert.Equal (Vector2.zero, ad.adMatrial.mainTextureOffset);
 		for (int stars = 1; stars <= 3; stars++) {
 			Play.Start ("ingame");

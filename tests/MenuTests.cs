@@ -22,17 +22,17 @@ public class MenuTests
 		Play.Load ("Cover");
 	}
 
-	// Seconds shown by an mm:ss or hh:mm:ss text; the stored times are floats, a second or two off.
+	// Seconds shown by an mm:ss or hh:mm:ss text.
 	static double Left (string name)
 	{
 		string t = Play.Text (name);
 		return TimeSpan.Parse (t.Length == 5 ? "00:" + t : t).TotalSeconds;
 	}
 
-	// Seconds from the start of the year, as SpecialOfferTime stores its deadlines.
-	static string Clock ()
+	// Seconds since the year 1, as SpecialOfferTime stores its deadlines.
+	static string Clock (DateTime time)
 	{
-		return (DateTime.Now.DayOfYear * 86400.0 + DateTime.Now.TimeOfDay.TotalSeconds).ToString ();
+		return (time.Ticks / (double)TimeSpan.TicksPerSecond).ToString ();
 	}
 
 	[Fact]
@@ -132,6 +132,12 @@ public class MenuTests
 		Play.Click ("CarButton0", "OnClick");
 		Assert.True (Chosen (0) && !Chosen (1) && garage.nowCar == 0);
 		Play.Wait (0.5f);
+		// A short flick left goes one page on, and the garage selects that page's car.
+		pointer.delta = new Vector2 (-60, 0);
+		drag.OnPointerDown (pointer);
+		drag.OnDrag (pointer);
+		drag.OnEndDrag (pointer);
+		Assert.Equal (1, garage.nowCar);
 		Play.Click ("CarButton1", "OnClick");
 		Assert.True (shake.localScale.x > 1);
 		garage.cars [1].isunlcok = true;
@@ -202,6 +208,23 @@ public class MenuTests
 			Assert.True (text.transform.localScale != Vector3.one);
 			Play.Wait (0.5f);
 		}
+		// Paged vertically, a slight drag up on page 1 stays there.
+		select.moveX = false;
+		select.moveY = true;
+		select.nowPage = 1;
+		Play.Wait (3);
+		PointerEventData up = new PointerEventData { dragging = true, delta = new Vector2 (0, 5) };
+		select.OnPointerDown (up);
+		select.OnDrag (up);
+		select.OnEndDrag (up);
+		Play.Wait (0.5f);
+		Assert.Equal (1, select.nowPage);
+		// A label that starts on page 1 pops back to its own scale.
+		Text late = new GameObject ("Late", typeof (Text)).GetComponent<Text> ();
+		late.gameObject.AddComponent<LevelEasyHard> ().text = late;
+		Play.Wait (1);
+		Assert.Equal ("hard", late.text);
+		Assert.Equal (Vector3.one, late.transform.localScale);
 	}
 
 	[Fact]
@@ -211,7 +234,8 @@ public class MenuTests
 		SpecialOfferTime offer = Play.Find<SpecialOfferTime> ("SpecialOffer");
 		Assert.False (Play.Visible ("SpecialOffer"));
 		Assert.InRange (Left ("OfferCountdown"), offer.waitTime - 3, offer.waitTime + 2);
-		PlayerPrefs.SetString ("lastRemainTime", Clock ());
+		// A countdown that ended last New Year's Eve is over now.
+		PlayerPrefs.SetString ("lastRemainTime", Clock (new DateTime (DateTime.Now.Year - 1, 12, 31, 23, 30, 0)));
 		Play.Load ("Cover");
 		Play.Click ("SpecialOffer", "OnShow");
 		Play.Wait (0.3f);
@@ -220,7 +244,7 @@ public class MenuTests
 		Play.Click ("SpecialOffer", "OnClose");
 		Play.Wait (0.3f);
 		Assert.False (Play.Visible ("SpecialPanel"));
-		PlayerPrefs.SetString ("futureTime_30min", Clock ());
+		PlayerPrefs.SetString ("futureTime_30min", Clock (DateTime.Now));
 		Play.Wait (0.1f);
 		Assert.False (Play.Visible ("SpecialOffer"));
 		Assert.InRange (Left ("OfferCountdown"), offer.showTime + offer.waitTime - 3, offer.showTime + offer.waitTime + 2);
